@@ -128,7 +128,7 @@ namespace Welririx.Billing
                     string sPendingState = NullDefault.StringDefault;
                     sPendingState = GetLineItemPendingStatus(i, null);
 
-                    string sDropDown = "ddb" + sPendingState + Converter.CastToString(i) + Converter.CastToString(j);
+                    string sDropDown = "ddb" + Converter.CastToString((LineItemPendingState)i) + Converter.CastToString(i) + Converter.CastToString(j);
                     DropDownBox ddblstPendingProcess = FindControl(sDropDown) as DropDownBox;
                     if (ddblstPendingProcess != null)
                     {
@@ -320,7 +320,7 @@ namespace Welririx.Billing
                                 sPendingState = GetLineItemPendingStatus(i, null);
                                 objLineItemPendingStatesSetup.PendingProcess = (LineItemPendingStatus)Enum.Parse(typeof(LineItemPendingStatus), Converter.CastToString(sPendingState));
 
-                                string sDropDown = "ddb" + sPendingState + Converter.CastToString(i) + Converter.CastToString(j);
+                                string sDropDown = "ddb" + Converter.CastToString((LineItemPendingState)i) + Converter.CastToString(i) + Converter.CastToString(j);
 
                                 if (!i.Equals(j))
                                 {
