@@ -17,7 +17,11 @@ namespace Welririx.Billing.Tests
 
         public SiteFixture()
         {
-            File.Delete(Database);
+            if (File.Exists(Database))
+            {
+                File.Delete(Database);
+            }
+
             m_process = Process.Start(Path.Combine(Root, "start"))!;
             for (DateTime dtUntil = DateTime.Now.AddMinutes(5); ; Thread.Sleep(2000))
             {
