@@ -13,10 +13,10 @@ namespace Welririx.Billing.Tests
         private const string PageUrl = "http://127.0.0.1:8080/Welririx/Billing/PendingStatesAgencySetup/PendingStatesAgencySetup.aspx";
 
         [Fact]
-        public void OpeningShowsTheTitleAndNoActionInEveryCellOffTheDiagonal()
+        public async Task OpeningShowsTheTitleAndNoActionInEveryCellOffTheDiagonal()
         {
             SiteFixture.Sqlite("DELETE FROM " + Table);
-            string sPage = new HttpClient().GetStringAsync(SiteFixture.AppletUrl).Result;
+            string sPage = await new HttpClient().GetStringAsync(SiteFixture.AppletUrl);
 
             Assert.Matches("<title>\\s*Pending States Agency Setup\\s*</title>", sPage);
             Dictionary<string, string[]> dicCells = Cells(sPage);
@@ -28,11 +28,11 @@ namespace Welririx.Billing.Tests
         }
 
         [Fact]
-        public void SavingStoresTheChoicesAndReopensShowingThem()
+        public async Task SavingStoresTheChoicesAndReopensShowingThem()
         {
             SiteFixture.Sqlite("DELETE FROM " + Table);
             HttpClient objClient = new HttpClient();
-            string sPage = objClient.GetStringAsync(SiteFixture.AppletUrl).Result;
+            string sPage = await objClient.GetStringAsync(SiteFixture.AppletUrl);
 
             foreach (string[] arrRemoved in new[] { new[] { "ddbBankruptcy13", "ddbVariant50" }, new[] { "ddbArrangement04", "ddbDispute32", "ddbLien45" } })
             {
@@ -43,7 +43,7 @@ namespace Welririx.Billing.Tests
                 }
 
                 dicForm["PageEvent"] = "OnSaveLineItemPendingState";
-                sPage = objClient.PostAsync(PageUrl, new FormUrlEncodedContent(dicForm)).Result.Content.ReadAsStringAsync().Result;
+                sPage = await (await objClient.PostAsync(PageUrl, new FormUrlEncodedContent(dicForm))).Content.ReadAsStringAsync();
 
                 foreach (KeyValuePair<string, string[]> objCell in Cells(sPage).Where(obj => !IsDiagonal(obj.Key)))
                 {
@@ -55,12 +55,12 @@ namespace Welririx.Billing.Tests
         }
 
         [Fact]
-        public void ADatabaseErrorIsShownOnThePage()
+        public async Task ADatabaseErrorIsShownOnThePage()
         {
             SiteFixture.Sqlite("ALTER TABLE " + Table + " RENAME TO BROKEN");
             try
             {
-                Assert.Contains("no such table: " + Table, new HttpClient().GetStringAsync(SiteFixture.AppletUrl).Result);
+                Assert.Contains("no such table: " + Table, await new HttpClient().GetStringAsync(SiteFixture.AppletUrl));
             }
             finally
             {
