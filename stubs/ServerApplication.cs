@@ -12,6 +12,8 @@ namespace Welririx.Core.Configuration
     /// </summary>
     public static class ServerApplication
     {
+        private static readonly string m_sStringsPath = Path.Combine(HttpRuntime.AppDomainAppPath, "Strings.xml");
+
         /// <summary>
         /// The enumerations' settings.
         /// </summary>
@@ -20,6 +22,6 @@ namespace Welririx.Core.Configuration
         /// <summary>
         /// The string table, Strings.xml in the site's root; null when the site has none.
         /// </summary>
-        public static readonly XDocument Strings = File.Exists(HttpRuntime.AppDomainAppPath + "/Strings.xml") ? XDocument.Load(HttpRuntime.AppDomainAppPath + "/Strings.xml") : null;
+        public static readonly XDocument Strings = File.Exists(m_sStringsPath) ? XDocument.Load(m_sStringsPath) : null;
     }
 }
