@@ -110,17 +110,23 @@ namespace Welririx.UI.Web
         /// <summary>
         /// Clears the applet's state when it closes.
         /// </summary>
-        protected internal virtual void CleanUpStateSettings()
+        protected virtual void CleanUpStateSettings()
         {
             CompList.Clear();
         }
 
+        /// <summary>
+        /// Records the view page that the host sends the browser to.
+        /// </summary>
         protected Result SetViewPage(string p_sUrl)
         {
             ViewPage = p_sUrl;
             return Result.Success;
         }
 
+        /// <summary>
+        /// Records the view page's title.
+        /// </summary>
         protected Result SetViewTabTitle(string p_sTitle)
         {
             ViewTabTitle = p_sTitle;
