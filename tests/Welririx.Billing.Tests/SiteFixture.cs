@@ -11,7 +11,7 @@ namespace Welririx.Billing.Tests
 
         public static readonly string Root = FindRoot(AppContext.BaseDirectory);
 
-        public static readonly string Database = Path.Combine(Root, "src/ServerLib/Oracle11g/eEnterprise_v8.4_SP2_Patch00115_13.10.2015_37417/eEnterprise_v8.4_Patch01510/Source/Source/App_Data/Welririx.db");
+        public static readonly string Database = Path.Combine(Root, "src/App_Data/Welririx.db");
 
         private readonly Process m_process;
 
