@@ -69,7 +69,7 @@ namespace Welririx.Billing
         protected override Result InitialLoad()
         {
             Result result = Result.Success;
-            string sPageTitle = "TITLEPage";
+            string sPageTitle;
 
             result += LoadPageTitle(m_TITLEPage, out sPageTitle);
 
@@ -158,7 +158,7 @@ namespace Welririx.Billing
                     }
                     else
                     {
-                        result += new Result(this, (long)ResultCodesApplet.NOTFOUNDControl, ResultSeverity.Critical, " DropDown control not found in GetPendingStatesForDropDowns().");
+                        result += new Result(this, ResultCodesApplet.NOTFOUNDControl, ResultSeverity.Critical, " DropDown control not found in GetPendingStatesForDropDowns().");
                     }
 
                 }
@@ -289,7 +289,7 @@ namespace Welririx.Billing
             }
             else
             {
-                result += new Result(this, (long)ResultCodesApplet.ComponentIsNull, ResultSeverity.Critical, "objLineItemPendingStatesSetups object is null in SaveLineItemPendingStatesSetup().");
+                result += new Result(this, ResultCodesApplet.ComponentIsNull, ResultSeverity.Critical, "objLineItemPendingStatesSetups object is null in SaveLineItemPendingStatesSetup().");
             }
 
             if (result.IsSuccess)
@@ -307,7 +307,7 @@ namespace Welririx.Billing
                             objLineItemPendingStatesSetup = NewComponent(m_LINEITEMPENDINGSTATESSETUPMoniker, CurrentUser) as ILineItemPendingStatesSetup;
                             if (objLineItemPendingStatesSetup == null)
                             {
-                                result += new Result(this, (long)ResultCodesApplet.ComponentIsNull, ResultSeverity.Critical, "objLineItemPendingStatesSetup object is null in SaveLineItemPendingStatesSetup().");
+                                result += new Result(this, ResultCodesApplet.ComponentIsNull, ResultSeverity.Critical, "objLineItemPendingStatesSetup object is null in SaveLineItemPendingStatesSetup().");
                             }
                         }
 
@@ -318,7 +318,7 @@ namespace Welririx.Billing
                             for (int j = 0; j < 6; j++)
                             {
                                 sPendingState = GetLineItemPendingStatus(i, null);
-                                objLineItemPendingStatesSetup.PendingProcess = (LineItemPendingStatus)Enum.Parse(typeof(LineItemPendingStatus), Converter.CastToString(sPendingState));
+                                objLineItemPendingStatesSetup.PendingProcess = (LineItemPendingStatus)Enum.Parse(typeof(LineItemPendingStatus), sPendingState);
 
                                 string sDropDown = "ddb" + Converter.CastToString((LineItemPendingState)i) + Converter.CastToString(i) + Converter.CastToString(j);
 
@@ -337,7 +337,7 @@ namespace Welririx.Billing
                     }
                     else
                     {
-                        result += new Result(this, (long)ResultCodesApplet.FAILEDOperation, ResultSeverity.Critical, " Failed to add objects in SaveLineItemPendingStatesSetup().");
+                        result += new Result(this, ResultCodesApplet.FAILEDOperation, ResultSeverity.Critical, " Failed to add objects in SaveLineItemPendingStatesSetup().");
                     }
                 }
             }
@@ -389,12 +389,12 @@ namespace Welririx.Billing
                 }
                 else
                 {
-                    result += new Result(this, (long)ResultCodesApplet.FAILEDLoad, ResultSeverity.Critical, "Failed to load LineItemPendingStatesSetupCollection in GetPendingStatesAgencySetup().");
+                    result += new Result(this, ResultCodesApplet.FAILEDLoad, ResultSeverity.Critical, "Failed to load LineItemPendingStatesSetupCollection in GetPendingStatesAgencySetup().");
                 }
             }
             else
             {
-                result += new Result(this, (long)ResultCodesApplet.NULLComponent, ResultSeverity.Critical, "LineItemPendingStatesSetupCollection found null in GetPendingStatesAgencySetup().");
+                result += new Result(this, ResultCodesApplet.NULLComponent, ResultSeverity.Critical, "LineItemPendingStatesSetupCollection found null in GetPendingStatesAgencySetup().");
             }
             return result;
         }
@@ -439,7 +439,7 @@ namespace Welririx.Billing
             }
             else
             {
-                result += new Result(this, (long)ResultCodesApplet.NOTFOUNDControl, ResultSeverity.Critical, " DropDown control not found in SetLineItemPendingStatesSetup().");
+                result += new Result(this, ResultCodesApplet.NOTFOUNDControl, ResultSeverity.Critical, " DropDown control not found in SetLineItemPendingStatesSetup().");
             }
 
             return result;
@@ -465,7 +465,7 @@ namespace Welririx.Billing
                 }
                 else
                 {
-                    result += new Result(this, (long)ResultCodesApplet.NULLComponent, ResultSeverity.Critical, "LineItemPendingStatesSetupCollection found null in SetDefaultValues().");
+                    result += new Result(this, ResultCodesApplet.NULLComponent, ResultSeverity.Critical, "LineItemPendingStatesSetupCollection found null in SetDefaultValues().");
                 }
 
             }
